@@ -35,8 +35,9 @@ public static class Example
         Console.WriteLine("level " + Application.loadedLevel + ", ads: " + StartApp.StartAppWrapper.requests);
         foreach (var tap in args)
         {
-            GameObject.Find(tap)?.SendMessage("OnPress");
-            GameObject.Find(tap)?.SendMessage("OnClick");
+            var tile = GameObject.Find(tap);
+            tile?.SendMessage("OnPress");
+            tile?.SendMessage("OnClick");
             Engine.Step(0.02f);
             var board = tap + ":";
             foreach (var name in tiles)
