@@ -4,7 +4,7 @@ using System.Reflection;
 
 namespace UnityEngine;
 
-public struct Vector2 { public float x, y; }
+public struct Vector2 { }
 public struct Quaternion { public static Quaternion identity; }
 public class Material { }
 public class Transform { public Vector3 position, localPosition; public Transform parent; }
@@ -74,7 +74,6 @@ public class MonoBehaviour : Object
 public static class Application
 {
     public static int loadedLevel;
-    // In build order, filled by the host; each builds its scene's objects.
     public static List<Action> scenes = new();
 
     public static void LoadLevel(int index)
