@@ -31,9 +31,9 @@ public class ItemScript : MonoBehaviour
 
     void OnPress()
     {
-        // Ignores repeat presses until OnClick clears the flag, so one tap selects once.
-        if (isPressed) return;
-        isPressed = true;
+        // NGUI sends this on the press and the release, even off the tile.
+        isPressed = !isPressed;
+        if (!isPressed) return;
         ToggleSelected(true);
         GamePlay.instance.SelectOneItem(gameObject);
     }

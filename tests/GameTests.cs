@@ -20,7 +20,10 @@ public class GameTests
         Assert.Equal(ads + 1, StartApp.StartAppWrapper.requests);
         Assert.NotNull(GameObject.Find("AdsManager"));
         Assert.Null(GameObject.Find("cat1") ?? GameObject.Find("cat2"));
-        Assert.False(GameObject.Find("dog1").GetComponent<ItemScript>().selectedObj.activeSelf);
+        var dog = GameObject.Find("dog1").GetComponent<ItemScript>();
+        Assert.False(dog.selectedObj.activeSelf);
+        foreach (var press in new[] { dog, dog, tile, dog }) press.gameObject.SendMessage("OnPress");
+        Assert.True(dog.selectedObj.activeSelf);
         Assert.Equal(2, GameObject.scene.FindAll(o => o.name == "effect(Clone)" && o.transform.localPosition.z == -1).Count);
         Engine.Step(1);
         Assert.Null(GameObject.Find("effect(Clone)"));
